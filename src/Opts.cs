@@ -47,9 +47,9 @@ namespace StudyTimer
 		public static int CloseSec1 = 5, CloseSec2 = 5, CloseSec3 = 5, CloseSec4 = 5;						// 【作業、休憩、ｶｳﾝﾄﾀﾞｳﾝ、ｱﾗｰﾑ】何秒で消すか
 		/// <summary>
 		/// Derived from the system folder's parent, for example C:\Windows\System32 gives
-		/// C:\Windows\Media\chimes.wav.
+		/// C:\Windows\Media\chimes.wav; where there is no system folder, it is \Media\chimes.wav.
 		/// </summary>
-		public static String WavFileName1 = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)) + @"\Media\chimes.wav";		// 作業側ﾀｲﾏｰ音声ﾌｧｲﾙ名
+		public static String WavFileName1 = (Environment.GetFolderPath(Environment.SpecialFolder.System) == "" ? "" : Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System))) + @"\Media\chimes.wav";		// 作業側ﾀｲﾏｰ音声ﾌｧｲﾙ名
 		/// <summary>
 		/// Copies the path string once at type initialisation; later changes to WavFileName1 do not
 		/// carry over.
