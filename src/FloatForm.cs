@@ -203,7 +203,7 @@ namespace StudyTimer
 			this.DoubleBuffered = true;
 			this.Font = new System.Drawing.Font("MS UI Gothic", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.ForeColor = System.Drawing.SystemColors.WindowText;
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.Location = new System.Drawing.Point(500, 0);
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;

@@ -165,7 +165,8 @@ namespace StudyTimer
 			this.MinimizeBox = false;
 			this.Name = "InputForm";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "作業名";
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownWork)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownRest)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownLoops)).EndInit();

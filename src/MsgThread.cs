@@ -43,6 +43,8 @@ namespace StudyTimer
       try{
         if (isWav){
           player = new SoundPlayer(wavFileName);
+          // Loading here, not in the background, lets a sound that cannot load reach the catch below.
+          player.Load();
           if (isLoop){
             player.PlayLooping();
           }

@@ -1071,7 +1071,7 @@ namespace StudyTimer
 			this.MinimizeBox = false;
 			this.Name = "OptionForm";
 			this.ShowInTaskbar = false;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "オプション";
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownMainOpacity)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownCollectSeconds)).EndInit();

@@ -250,7 +250,7 @@ namespace StudyTimer
 			this.Controls.Add(this.buttonCopy);
 			this.Controls.Add(this.textBoxResult);
 			this.Name = "ResultForm";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "集計";
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ResultForm_FormClosed);
 			((System.ComponentModel.ISupportInitialize)(this.numericUpDownFontSize)).EndInit();
