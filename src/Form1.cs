@@ -820,9 +820,14 @@ namespace StudyTimer
 		/// </summary>
 		public void DispDocument()
 		{
+			string path = Path.Combine( Application.StartupPath, "README.md" );
 			try
 			{
-				Process.Start( Path.Combine( Application.StartupPath, "README.md" ) );
+				// Mono は実行ファイルでないものを開けないため、xdg-open に渡す
+				if( Environment.OSVersion.Platform == PlatformID.Unix )
+					Process.Start( "xdg-open", "\"" + path + "\"" );
+				else
+					Process.Start( path );
 			}
 			catch
 			{

@@ -425,7 +425,7 @@ namespace StudyTimer
 			this.numericUpDownMainOpacity.Maximum = new decimal(new int[] {100, 0, 0, 0});
 			this.numericUpDownMainOpacity.Minimum = new decimal(new int[] {10, 0, 0, 0});
 			this.numericUpDownMainOpacity.Name = "numericUpDownMainOpacity";
-			this.numericUpDownMainOpacity.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownMainOpacity.Size = new System.Drawing.Size(50, 19);
 			// 
 			// label2
 			// 
@@ -458,16 +458,16 @@ namespace StudyTimer
 			// 
 			// numericUpDownCollectSeconds
 			// 
-			this.numericUpDownCollectSeconds.Location = new System.Drawing.Point(240, 192);
+			this.numericUpDownCollectSeconds.Location = new System.Drawing.Point(238, 192);
 			this.numericUpDownCollectSeconds.Maximum = new decimal(new int[] {86400, 0, 0, 0});
 			this.numericUpDownCollectSeconds.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.numericUpDownCollectSeconds.Name = "numericUpDownCollectSeconds";
-			this.numericUpDownCollectSeconds.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownCollectSeconds.Size = new System.Drawing.Size(50, 19);
 			// 
 			// label3
 			// 
 			this.label3.AutoSize = true;
-			this.label3.Location = new System.Drawing.Point(302, 195);
+			this.label3.Location = new System.Drawing.Point(292, 195);
 			this.label3.Name = "label3";
 			this.label3.Text = "秒後";
 			// 
@@ -501,315 +501,315 @@ namespace StudyTimer
 			// 
 			// numericUpDownseparatedHour
 			// 
-			this.numericUpDownseparatedHour.Location = new System.Drawing.Point(198, 62);
+			this.numericUpDownseparatedHour.Location = new System.Drawing.Point(196, 62);
 			this.numericUpDownseparatedHour.Maximum = new decimal(new int[] {23, 0, 0, 0});
 			this.numericUpDownseparatedHour.Name = "numericUpDownseparatedHour";
-			this.numericUpDownseparatedHour.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownseparatedHour.Size = new System.Drawing.Size(50, 19);
 			// 
 			// label4
 			// 
 			this.label4.AutoSize = true;
-			this.label4.Location = new System.Drawing.Point(260, 65);
+			this.label4.Location = new System.Drawing.Point(250, 65);
 			this.label4.Name = "label4";
 			this.label4.Text = "時";
 			// 
 			// label5
 			// 
+			this.label5.AutoSize = true;
 			this.label5.Location = new System.Drawing.Point(8, 13);
 			this.label5.Name = "label5";
-			this.label5.Size = new System.Drawing.Size(90, 12);
 			this.label5.Text = "";
 			// 
 			// label6
 			// 
-			this.label6.Location = new System.Drawing.Point(98, 13);
+			this.label6.AutoSize = true;
+			this.label6.Location = new System.Drawing.Point(92, 13);
 			this.label6.Name = "label6";
-			this.label6.Size = new System.Drawing.Size(40, 12);
 			this.label6.Text = "表示";
 			// 
 			// label7
 			// 
-			this.label7.Location = new System.Drawing.Point(138, 13);
+			this.label7.AutoSize = true;
+			this.label7.Location = new System.Drawing.Point(132, 13);
 			this.label7.Name = "label7";
-			this.label7.Size = new System.Drawing.Size(40, 12);
 			this.label7.Text = "ビープ";
 			// 
 			// label8
 			// 
-			this.label8.Location = new System.Drawing.Point(178, 13);
+			this.label8.AutoSize = true;
+			this.label8.Location = new System.Drawing.Point(172, 13);
 			this.label8.Name = "label8";
-			this.label8.Size = new System.Drawing.Size(40, 12);
 			this.label8.Text = "音";
 			// 
 			// label9
 			// 
-			this.label9.Location = new System.Drawing.Point(218, 13);
+			this.label9.AutoSize = true;
+			this.label9.Location = new System.Drawing.Point(212, 13);
 			this.label9.Name = "label9";
-			this.label9.Size = new System.Drawing.Size(40, 12);
 			this.label9.Text = "ループ";
 			// 
 			// label10
 			// 
-			this.label10.Location = new System.Drawing.Point(258, 13);
+			this.label10.AutoSize = true;
+			this.label10.Location = new System.Drawing.Point(252, 13);
 			this.label10.Name = "label10";
-			this.label10.Size = new System.Drawing.Size(76, 12);
-			this.label10.Text = "自動で消す";
+			this.label10.Text = "自動で消す(秒)";
 			// 
 			// label11
 			// 
 			this.label11.AutoSize = true;
-			this.label11.Location = new System.Drawing.Point(334, 13);
+			this.label11.Location = new System.Drawing.Point(330, 13);
 			this.label11.Name = "label11";
 			this.label11.Text = "音声ファイル";
 			// 
 			// label12
 			// 
+			this.label12.AutoSize = true;
 			this.label12.Location = new System.Drawing.Point(8, 39);
 			this.label12.Name = "label12";
-			this.label12.Size = new System.Drawing.Size(90, 12);
 			this.label12.Text = "作業終了";
 			// 
 			// checkBoxIsDispMes1
 			// 
 			this.checkBoxIsDispMes1.AutoSize = true;
-			this.checkBoxIsDispMes1.Location = new System.Drawing.Point(98, 36);
+			this.checkBoxIsDispMes1.Location = new System.Drawing.Point(92, 36);
 			this.checkBoxIsDispMes1.Name = "checkBoxIsDispMes1";
 			this.checkBoxIsDispMes1.Text = "";
 			// 
 			// checkBoxIsBeep1
 			// 
 			this.checkBoxIsBeep1.AutoSize = true;
-			this.checkBoxIsBeep1.Location = new System.Drawing.Point(144, 36);
+			this.checkBoxIsBeep1.Location = new System.Drawing.Point(132, 36);
 			this.checkBoxIsBeep1.Name = "checkBoxIsBeep1";
 			this.checkBoxIsBeep1.Text = "";
 			// 
 			// checkBoxIsWav1
 			// 
 			this.checkBoxIsWav1.AutoSize = true;
-			this.checkBoxIsWav1.Location = new System.Drawing.Point(190, 36);
+			this.checkBoxIsWav1.Location = new System.Drawing.Point(172, 36);
 			this.checkBoxIsWav1.Name = "checkBoxIsWav1";
 			this.checkBoxIsWav1.Text = "";
 			// 
 			// checkBoxIsLoop1
 			// 
 			this.checkBoxIsLoop1.AutoSize = true;
-			this.checkBoxIsLoop1.Location = new System.Drawing.Point(236, 36);
+			this.checkBoxIsLoop1.Location = new System.Drawing.Point(212, 36);
 			this.checkBoxIsLoop1.Name = "checkBoxIsLoop1";
 			this.checkBoxIsLoop1.Text = "";
 			// 
 			// checkBoxIsAutoClose1
 			// 
 			this.checkBoxIsAutoClose1.AutoSize = true;
-			this.checkBoxIsAutoClose1.Location = new System.Drawing.Point(282, 36);
+			this.checkBoxIsAutoClose1.Location = new System.Drawing.Point(252, 36);
 			this.checkBoxIsAutoClose1.Name = "checkBoxIsAutoClose1";
 			this.checkBoxIsAutoClose1.Text = "";
 			// 
 			// numericUpDownCloseSec1
 			// 
-			this.numericUpDownCloseSec1.Location = new System.Drawing.Point(308, 36);
+			this.numericUpDownCloseSec1.Location = new System.Drawing.Point(276, 36);
 			this.numericUpDownCloseSec1.Maximum = new decimal(new int[] {3600, 0, 0, 0});
 			this.numericUpDownCloseSec1.Name = "numericUpDownCloseSec1";
-			this.numericUpDownCloseSec1.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownCloseSec1.Size = new System.Drawing.Size(50, 19);
 			// 
 			// textBoxWavFileName1
 			// 
-			this.textBoxWavFileName1.Location = new System.Drawing.Point(370, 36);
+			this.textBoxWavFileName1.Location = new System.Drawing.Point(330, 36);
 			this.textBoxWavFileName1.Name = "textBoxWavFileName1";
-			this.textBoxWavFileName1.Size = new System.Drawing.Size(120, 19);
+			this.textBoxWavFileName1.Size = new System.Drawing.Size(110, 19);
 			// 
 			// buttonWav1
 			// 
 			this.buttonWav1.Click += new System.EventHandler(this.buttonWav_Click);
-			this.buttonWav1.Location = new System.Drawing.Point(494, 35);
+			this.buttonWav1.Location = new System.Drawing.Point(444, 35);
 			this.buttonWav1.Name = "buttonWav1";
 			this.buttonWav1.Size = new System.Drawing.Size(24, 21);
 			this.buttonWav1.Text = "...";
 			// 
 			// label13
 			// 
+			this.label13.AutoSize = true;
 			this.label13.Location = new System.Drawing.Point(8, 65);
 			this.label13.Name = "label13";
-			this.label13.Size = new System.Drawing.Size(90, 12);
 			this.label13.Text = "休憩終了";
 			// 
 			// checkBoxIsDispMes2
 			// 
 			this.checkBoxIsDispMes2.AutoSize = true;
-			this.checkBoxIsDispMes2.Location = new System.Drawing.Point(98, 62);
+			this.checkBoxIsDispMes2.Location = new System.Drawing.Point(92, 62);
 			this.checkBoxIsDispMes2.Name = "checkBoxIsDispMes2";
 			this.checkBoxIsDispMes2.Text = "";
 			// 
 			// checkBoxIsBeep2
 			// 
 			this.checkBoxIsBeep2.AutoSize = true;
-			this.checkBoxIsBeep2.Location = new System.Drawing.Point(144, 62);
+			this.checkBoxIsBeep2.Location = new System.Drawing.Point(132, 62);
 			this.checkBoxIsBeep2.Name = "checkBoxIsBeep2";
 			this.checkBoxIsBeep2.Text = "";
 			// 
 			// checkBoxIsWav2
 			// 
 			this.checkBoxIsWav2.AutoSize = true;
-			this.checkBoxIsWav2.Location = new System.Drawing.Point(190, 62);
+			this.checkBoxIsWav2.Location = new System.Drawing.Point(172, 62);
 			this.checkBoxIsWav2.Name = "checkBoxIsWav2";
 			this.checkBoxIsWav2.Text = "";
 			// 
 			// checkBoxIsLoop2
 			// 
 			this.checkBoxIsLoop2.AutoSize = true;
-			this.checkBoxIsLoop2.Location = new System.Drawing.Point(236, 62);
+			this.checkBoxIsLoop2.Location = new System.Drawing.Point(212, 62);
 			this.checkBoxIsLoop2.Name = "checkBoxIsLoop2";
 			this.checkBoxIsLoop2.Text = "";
 			// 
 			// checkBoxIsAutoClose2
 			// 
 			this.checkBoxIsAutoClose2.AutoSize = true;
-			this.checkBoxIsAutoClose2.Location = new System.Drawing.Point(282, 62);
+			this.checkBoxIsAutoClose2.Location = new System.Drawing.Point(252, 62);
 			this.checkBoxIsAutoClose2.Name = "checkBoxIsAutoClose2";
 			this.checkBoxIsAutoClose2.Text = "";
 			// 
 			// numericUpDownCloseSec2
 			// 
-			this.numericUpDownCloseSec2.Location = new System.Drawing.Point(308, 62);
+			this.numericUpDownCloseSec2.Location = new System.Drawing.Point(276, 62);
 			this.numericUpDownCloseSec2.Maximum = new decimal(new int[] {3600, 0, 0, 0});
 			this.numericUpDownCloseSec2.Name = "numericUpDownCloseSec2";
-			this.numericUpDownCloseSec2.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownCloseSec2.Size = new System.Drawing.Size(50, 19);
 			// 
 			// textBoxWavFileName2
 			// 
-			this.textBoxWavFileName2.Location = new System.Drawing.Point(370, 62);
+			this.textBoxWavFileName2.Location = new System.Drawing.Point(330, 62);
 			this.textBoxWavFileName2.Name = "textBoxWavFileName2";
-			this.textBoxWavFileName2.Size = new System.Drawing.Size(120, 19);
+			this.textBoxWavFileName2.Size = new System.Drawing.Size(110, 19);
 			// 
 			// buttonWav2
 			// 
 			this.buttonWav2.Click += new System.EventHandler(this.buttonWav_Click);
-			this.buttonWav2.Location = new System.Drawing.Point(494, 61);
+			this.buttonWav2.Location = new System.Drawing.Point(444, 61);
 			this.buttonWav2.Name = "buttonWav2";
 			this.buttonWav2.Size = new System.Drawing.Size(24, 21);
 			this.buttonWav2.Text = "...";
 			// 
 			// label14
 			// 
+			this.label14.AutoSize = true;
 			this.label14.Location = new System.Drawing.Point(8, 91);
 			this.label14.Name = "label14";
-			this.label14.Size = new System.Drawing.Size(90, 12);
 			this.label14.Text = "カウントダウン";
 			// 
 			// checkBoxIsDispMes3
 			// 
 			this.checkBoxIsDispMes3.AutoSize = true;
-			this.checkBoxIsDispMes3.Location = new System.Drawing.Point(98, 88);
+			this.checkBoxIsDispMes3.Location = new System.Drawing.Point(92, 88);
 			this.checkBoxIsDispMes3.Name = "checkBoxIsDispMes3";
 			this.checkBoxIsDispMes3.Text = "";
 			// 
 			// checkBoxIsBeep3
 			// 
 			this.checkBoxIsBeep3.AutoSize = true;
-			this.checkBoxIsBeep3.Location = new System.Drawing.Point(144, 88);
+			this.checkBoxIsBeep3.Location = new System.Drawing.Point(132, 88);
 			this.checkBoxIsBeep3.Name = "checkBoxIsBeep3";
 			this.checkBoxIsBeep3.Text = "";
 			// 
 			// checkBoxIsWav3
 			// 
 			this.checkBoxIsWav3.AutoSize = true;
-			this.checkBoxIsWav3.Location = new System.Drawing.Point(190, 88);
+			this.checkBoxIsWav3.Location = new System.Drawing.Point(172, 88);
 			this.checkBoxIsWav3.Name = "checkBoxIsWav3";
 			this.checkBoxIsWav3.Text = "";
 			// 
 			// checkBoxIsLoop3
 			// 
 			this.checkBoxIsLoop3.AutoSize = true;
-			this.checkBoxIsLoop3.Location = new System.Drawing.Point(236, 88);
+			this.checkBoxIsLoop3.Location = new System.Drawing.Point(212, 88);
 			this.checkBoxIsLoop3.Name = "checkBoxIsLoop3";
 			this.checkBoxIsLoop3.Text = "";
 			// 
 			// checkBoxIsAutoClose3
 			// 
 			this.checkBoxIsAutoClose3.AutoSize = true;
-			this.checkBoxIsAutoClose3.Location = new System.Drawing.Point(282, 88);
+			this.checkBoxIsAutoClose3.Location = new System.Drawing.Point(252, 88);
 			this.checkBoxIsAutoClose3.Name = "checkBoxIsAutoClose3";
 			this.checkBoxIsAutoClose3.Text = "";
 			// 
 			// numericUpDownCloseSec3
 			// 
-			this.numericUpDownCloseSec3.Location = new System.Drawing.Point(308, 88);
+			this.numericUpDownCloseSec3.Location = new System.Drawing.Point(276, 88);
 			this.numericUpDownCloseSec3.Maximum = new decimal(new int[] {3600, 0, 0, 0});
 			this.numericUpDownCloseSec3.Name = "numericUpDownCloseSec3";
-			this.numericUpDownCloseSec3.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownCloseSec3.Size = new System.Drawing.Size(50, 19);
 			// 
 			// textBoxWavFileName3
 			// 
-			this.textBoxWavFileName3.Location = new System.Drawing.Point(370, 88);
+			this.textBoxWavFileName3.Location = new System.Drawing.Point(330, 88);
 			this.textBoxWavFileName3.Name = "textBoxWavFileName3";
-			this.textBoxWavFileName3.Size = new System.Drawing.Size(120, 19);
+			this.textBoxWavFileName3.Size = new System.Drawing.Size(110, 19);
 			// 
 			// buttonWav3
 			// 
 			this.buttonWav3.Click += new System.EventHandler(this.buttonWav_Click);
-			this.buttonWav3.Location = new System.Drawing.Point(494, 87);
+			this.buttonWav3.Location = new System.Drawing.Point(444, 87);
 			this.buttonWav3.Name = "buttonWav3";
 			this.buttonWav3.Size = new System.Drawing.Size(24, 21);
 			this.buttonWav3.Text = "...";
 			// 
 			// label15
 			// 
+			this.label15.AutoSize = true;
 			this.label15.Location = new System.Drawing.Point(8, 117);
 			this.label15.Name = "label15";
-			this.label15.Size = new System.Drawing.Size(90, 12);
 			this.label15.Text = "アラーム";
 			// 
 			// checkBoxIsDispMes4
 			// 
 			this.checkBoxIsDispMes4.AutoSize = true;
-			this.checkBoxIsDispMes4.Location = new System.Drawing.Point(98, 114);
+			this.checkBoxIsDispMes4.Location = new System.Drawing.Point(92, 114);
 			this.checkBoxIsDispMes4.Name = "checkBoxIsDispMes4";
 			this.checkBoxIsDispMes4.Text = "";
 			// 
 			// checkBoxIsBeep4
 			// 
 			this.checkBoxIsBeep4.AutoSize = true;
-			this.checkBoxIsBeep4.Location = new System.Drawing.Point(144, 114);
+			this.checkBoxIsBeep4.Location = new System.Drawing.Point(132, 114);
 			this.checkBoxIsBeep4.Name = "checkBoxIsBeep4";
 			this.checkBoxIsBeep4.Text = "";
 			// 
 			// checkBoxIsWav4
 			// 
 			this.checkBoxIsWav4.AutoSize = true;
-			this.checkBoxIsWav4.Location = new System.Drawing.Point(190, 114);
+			this.checkBoxIsWav4.Location = new System.Drawing.Point(172, 114);
 			this.checkBoxIsWav4.Name = "checkBoxIsWav4";
 			this.checkBoxIsWav4.Text = "";
 			// 
 			// checkBoxIsLoop4
 			// 
 			this.checkBoxIsLoop4.AutoSize = true;
-			this.checkBoxIsLoop4.Location = new System.Drawing.Point(236, 114);
+			this.checkBoxIsLoop4.Location = new System.Drawing.Point(212, 114);
 			this.checkBoxIsLoop4.Name = "checkBoxIsLoop4";
 			this.checkBoxIsLoop4.Text = "";
 			// 
 			// checkBoxIsAutoClose4
 			// 
 			this.checkBoxIsAutoClose4.AutoSize = true;
-			this.checkBoxIsAutoClose4.Location = new System.Drawing.Point(282, 114);
+			this.checkBoxIsAutoClose4.Location = new System.Drawing.Point(252, 114);
 			this.checkBoxIsAutoClose4.Name = "checkBoxIsAutoClose4";
 			this.checkBoxIsAutoClose4.Text = "";
 			// 
 			// numericUpDownCloseSec4
 			// 
-			this.numericUpDownCloseSec4.Location = new System.Drawing.Point(308, 114);
+			this.numericUpDownCloseSec4.Location = new System.Drawing.Point(276, 114);
 			this.numericUpDownCloseSec4.Maximum = new decimal(new int[] {3600, 0, 0, 0});
 			this.numericUpDownCloseSec4.Name = "numericUpDownCloseSec4";
-			this.numericUpDownCloseSec4.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownCloseSec4.Size = new System.Drawing.Size(50, 19);
 			// 
 			// textBoxWavFileName4
 			// 
-			this.textBoxWavFileName4.Location = new System.Drawing.Point(370, 114);
+			this.textBoxWavFileName4.Location = new System.Drawing.Point(330, 114);
 			this.textBoxWavFileName4.Name = "textBoxWavFileName4";
-			this.textBoxWavFileName4.Size = new System.Drawing.Size(120, 19);
+			this.textBoxWavFileName4.Size = new System.Drawing.Size(110, 19);
 			// 
 			// buttonWav4
 			// 
 			this.buttonWav4.Click += new System.EventHandler(this.buttonWav_Click);
-			this.buttonWav4.Location = new System.Drawing.Point(494, 113);
+			this.buttonWav4.Location = new System.Drawing.Point(444, 113);
 			this.buttonWav4.Name = "buttonWav4";
 			this.buttonWav4.Size = new System.Drawing.Size(24, 21);
 			this.buttonWav4.Text = "...";
@@ -831,15 +831,15 @@ namespace StudyTimer
 			// checkBoxisNotForceFloatFormDispPos
 			// 
 			this.checkBoxisNotForceFloatFormDispPos.AutoSize = true;
-			this.checkBoxisNotForceFloatFormDispPos.Location = new System.Drawing.Point(212, 10);
+			this.checkBoxisNotForceFloatFormDispPos.Location = new System.Drawing.Point(210, 10);
 			this.checkBoxisNotForceFloatFormDispPos.Name = "checkBoxisNotForceFloatFormDispPos";
 			this.checkBoxisNotForceFloatFormDispPos.Text = "表示位置を強制しない";
 			// 
 			// label16
 			// 
+			this.label16.AutoSize = true;
 			this.label16.Location = new System.Drawing.Point(8, 39);
 			this.label16.Name = "label16";
-			this.label16.Size = new System.Drawing.Size(110, 12);
 			this.label16.Text = "不透明度(%)";
 			// 
 			// numericUpDownFloatOpacity
@@ -848,12 +848,12 @@ namespace StudyTimer
 			this.numericUpDownFloatOpacity.Maximum = new decimal(new int[] {100, 0, 0, 0});
 			this.numericUpDownFloatOpacity.Minimum = new decimal(new int[] {10, 0, 0, 0});
 			this.numericUpDownFloatOpacity.Name = "numericUpDownFloatOpacity";
-			this.numericUpDownFloatOpacity.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownFloatOpacity.Size = new System.Drawing.Size(50, 19);
 			// 
 			// buttonfloatFont
 			// 
 			this.buttonfloatFont.Click += new System.EventHandler(this.buttonFontColor_Click);
-			this.buttonfloatFont.Location = new System.Drawing.Point(180, 35);
+			this.buttonfloatFont.Location = new System.Drawing.Point(172, 35);
 			this.buttonfloatFont.Name = "buttonfloatFont";
 			this.buttonfloatFont.Size = new System.Drawing.Size(80, 21);
 			this.buttonfloatFont.Text = "フォント...";
@@ -861,7 +861,7 @@ namespace StudyTimer
 			// buttonfloatColor
 			// 
 			this.buttonfloatColor.Click += new System.EventHandler(this.buttonFontColor_Click);
-			this.buttonfloatColor.Location = new System.Drawing.Point(264, 35);
+			this.buttonfloatColor.Location = new System.Drawing.Point(256, 35);
 			this.buttonfloatColor.Name = "buttonfloatColor";
 			this.buttonfloatColor.Size = new System.Drawing.Size(80, 21);
 			this.buttonfloatColor.Text = "文字色...";
@@ -869,7 +869,7 @@ namespace StudyTimer
 			// buttonfloatBackColor
 			// 
 			this.buttonfloatBackColor.Click += new System.EventHandler(this.buttonFontColor_Click);
-			this.buttonfloatBackColor.Location = new System.Drawing.Point(348, 35);
+			this.buttonfloatBackColor.Location = new System.Drawing.Point(340, 35);
 			this.buttonfloatBackColor.Name = "buttonfloatBackColor";
 			this.buttonfloatBackColor.Size = new System.Drawing.Size(80, 21);
 			this.buttonfloatBackColor.Text = "背景色...";
@@ -884,7 +884,7 @@ namespace StudyTimer
 			// checkBoxisDispEndTime
 			// 
 			this.checkBoxisDispEndTime.AutoSize = true;
-			this.checkBoxisDispEndTime.Location = new System.Drawing.Point(170, 62);
+			this.checkBoxisDispEndTime.Location = new System.Drawing.Point(168, 62);
 			this.checkBoxisDispEndTime.Name = "checkBoxisDispEndTime";
 			this.checkBoxisDispEndTime.Text = "終了時刻を表示";
 			// 
@@ -898,7 +898,7 @@ namespace StudyTimer
 			// checkBoxisDispTimeSec
 			// 
 			this.checkBoxisDispTimeSec.AutoSize = true;
-			this.checkBoxisDispTimeSec.Location = new System.Drawing.Point(142, 88);
+			this.checkBoxisDispTimeSec.Location = new System.Drawing.Point(140, 88);
 			this.checkBoxisDispTimeSec.Name = "checkBoxisDispTimeSec";
 			this.checkBoxisDispTimeSec.Text = "秒を表示";
 			// 
@@ -911,9 +911,9 @@ namespace StudyTimer
 			// 
 			// label17
 			// 
+			this.label17.AutoSize = true;
 			this.label17.Location = new System.Drawing.Point(8, 143);
 			this.label17.Name = "label17";
-			this.label17.Size = new System.Drawing.Size(110, 12);
 			this.label17.Text = "不透明度(%)";
 			// 
 			// numericUpDownfloatRunningOpacity
@@ -922,12 +922,12 @@ namespace StudyTimer
 			this.numericUpDownfloatRunningOpacity.Maximum = new decimal(new int[] {100, 0, 0, 0});
 			this.numericUpDownfloatRunningOpacity.Minimum = new decimal(new int[] {10, 0, 0, 0});
 			this.numericUpDownfloatRunningOpacity.Name = "numericUpDownfloatRunningOpacity";
-			this.numericUpDownfloatRunningOpacity.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownfloatRunningOpacity.Size = new System.Drawing.Size(50, 19);
 			// 
 			// buttonfloatRunningFont
 			// 
 			this.buttonfloatRunningFont.Click += new System.EventHandler(this.buttonFontColor_Click);
-			this.buttonfloatRunningFont.Location = new System.Drawing.Point(180, 139);
+			this.buttonfloatRunningFont.Location = new System.Drawing.Point(172, 139);
 			this.buttonfloatRunningFont.Name = "buttonfloatRunningFont";
 			this.buttonfloatRunningFont.Size = new System.Drawing.Size(80, 21);
 			this.buttonfloatRunningFont.Text = "フォント...";
@@ -935,7 +935,7 @@ namespace StudyTimer
 			// buttonfloatRunningColor
 			// 
 			this.buttonfloatRunningColor.Click += new System.EventHandler(this.buttonFontColor_Click);
-			this.buttonfloatRunningColor.Location = new System.Drawing.Point(264, 139);
+			this.buttonfloatRunningColor.Location = new System.Drawing.Point(256, 139);
 			this.buttonfloatRunningColor.Name = "buttonfloatRunningColor";
 			this.buttonfloatRunningColor.Size = new System.Drawing.Size(80, 21);
 			this.buttonfloatRunningColor.Text = "文字色...";
@@ -943,7 +943,7 @@ namespace StudyTimer
 			// buttonfloatRunningBackColor
 			// 
 			this.buttonfloatRunningBackColor.Click += new System.EventHandler(this.buttonFontColor_Click);
-			this.buttonfloatRunningBackColor.Location = new System.Drawing.Point(348, 139);
+			this.buttonfloatRunningBackColor.Location = new System.Drawing.Point(340, 139);
 			this.buttonfloatRunningBackColor.Name = "buttonfloatRunningBackColor";
 			this.buttonfloatRunningBackColor.Size = new System.Drawing.Size(80, 21);
 			this.buttonfloatRunningBackColor.Text = "背景色...";
@@ -957,23 +957,23 @@ namespace StudyTimer
 			// 
 			// numericUpDownResultDaySearateHour
 			// 
-			this.numericUpDownResultDaySearateHour.Location = new System.Drawing.Point(254, 10);
+			this.numericUpDownResultDaySearateHour.Location = new System.Drawing.Point(252, 10);
 			this.numericUpDownResultDaySearateHour.Maximum = new decimal(new int[] {23, 0, 0, 0});
 			this.numericUpDownResultDaySearateHour.Name = "numericUpDownResultDaySearateHour";
-			this.numericUpDownResultDaySearateHour.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownResultDaySearateHour.Size = new System.Drawing.Size(50, 19);
 			// 
 			// label18
 			// 
 			this.label18.AutoSize = true;
-			this.label18.Location = new System.Drawing.Point(316, 13);
+			this.label18.Location = new System.Drawing.Point(306, 13);
 			this.label18.Name = "label18";
 			this.label18.Text = "時";
 			// 
 			// label19
 			// 
+			this.label19.AutoSize = true;
 			this.label19.Location = new System.Drawing.Point(8, 39);
 			this.label19.Name = "label19";
-			this.label19.Size = new System.Drawing.Size(130, 12);
 			this.label19.Text = "フォントサイズ";
 			// 
 			// numericUpDownResultDefaultFontSize
@@ -982,13 +982,13 @@ namespace StudyTimer
 			this.numericUpDownResultDefaultFontSize.Maximum = new decimal(new int[] {72, 0, 0, 0});
 			this.numericUpDownResultDefaultFontSize.Minimum = new decimal(new int[] {6, 0, 0, 0});
 			this.numericUpDownResultDefaultFontSize.Name = "numericUpDownResultDefaultFontSize";
-			this.numericUpDownResultDefaultFontSize.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownResultDefaultFontSize.Size = new System.Drawing.Size(50, 19);
 			// 
 			// label20
 			// 
+			this.label20.AutoSize = true;
 			this.label20.Location = new System.Drawing.Point(8, 65);
 			this.label20.Name = "label20";
-			this.label20.Size = new System.Drawing.Size(130, 12);
 			this.label20.Text = "表示期間(月)";
 			// 
 			// numericUpDownResultDefaultSpan
@@ -997,13 +997,13 @@ namespace StudyTimer
 			this.numericUpDownResultDefaultSpan.Maximum = new decimal(new int[] {120, 0, 0, 0});
 			this.numericUpDownResultDefaultSpan.Minimum = new decimal(new int[] {1, 0, 0, 0});
 			this.numericUpDownResultDefaultSpan.Name = "numericUpDownResultDefaultSpan";
-			this.numericUpDownResultDefaultSpan.Size = new System.Drawing.Size(56, 19);
+			this.numericUpDownResultDefaultSpan.Size = new System.Drawing.Size(50, 19);
 			// 
 			// label21
 			// 
+			this.label21.AutoSize = true;
 			this.label21.Location = new System.Drawing.Point(8, 91);
 			this.label21.Name = "label21";
-			this.label21.Size = new System.Drawing.Size(130, 12);
 			this.label21.Text = "表示単位";
 			// 
 			// comboBoxResultDefaultUnit

@@ -55,6 +55,23 @@ namespace StudyTimer.Tests
 		}
 
 		[Fact]
+		public void ColumnClickSortsAscendingThenDescending()
+		{
+			Form1 form = Open();
+			TimerCrl crl = (TimerCrl)Field(form, "timerCrl");
+			ListView list = Find<ListView>(form, "listView1");
+			crl.AddStudyTimer("b", "y", 1, 1, 1);
+			crl.AddStudyTimer("a", "z", 1, 1, 1);
+			crl.AddStudyTimer("c", "x", 1, 1, 1);
+			crl.InitListViewItem(list);
+			Call(form, "listView1_ColumnClick", list, new ColumnClickEventArgs(1));
+			Assert.Equal(new[] { "x", "y", "z" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+			Call(form, "listView1_ColumnClick", list, new ColumnClickEventArgs(1));
+			Assert.Equal(new[] { "z", "y", "x" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+			form.Close();
+		}
+
+		[Fact]
 		public void MiniWindowShowsTheRunningTimer()
 		{
 			Opts.isDispCountDown = Opts.isDispEndTime = Opts.isDispTimeSec = false;
