@@ -581,7 +581,14 @@ namespace StudyTimer
 		/// </summary>
 		private string SelectedTimerName()
 		{
-			ListViewItem item = listView1.SelectedItems[0];
+			return TimerName( listView1.SelectedItems[0] );
+		}
+
+		/// <summary>
+		/// 行のタイマーの名前(カテゴリと作業名をタブでつないだもの)
+		/// </summary>
+		private static string TimerName( ListViewItem item )
+		{
 			return item.Text + "\t" + item.SubItems[1].Text;
 		}
 
@@ -589,7 +596,7 @@ namespace StudyTimer
 		{
 			ListViewItem item = listView1.GetItemAt( e.X, e.Y );
 			if( e.Button == MouseButtons.Left && item != null )
-				ClickTimer( item.Text + "\t" + item.SubItems[1].Text );
+				ClickTimer( TimerName( item ) );
 		}
 
 		private void listView1_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -664,9 +671,10 @@ namespace StudyTimer
 
 		private void reStartToolStripMenuItem_Click(object sender, System.EventArgs e)
 		{
+			string timerName = SelectedTimerName();
 			timerCrl.AllStopStudyTimer();
-			timerCrl.ReStart( SelectedTimerName() );
-			Opts.name = SelectedTimerName();
+			timerCrl.ReStart( timerName );
+			Opts.name = timerName;
 			timerCrl.AllUpdateListViewItem( listView1 );
 		}
 

@@ -334,12 +334,15 @@ namespace StudyTimer
 			if( checkBoxSwap.Checked )
 			{
 				// 行と列を入れ替える
-				string[] swap = new string[table[0].Split( '\t' ).Length];
+				string[][] rowCells = new string[table.Length][];
+				for( int row = 0; row < table.Length; row++ )
+					rowCells[row] = table[row].Split( '\t' );
+				string[] swap = new string[rowCells[0].Length];
 				for( int col = 0; col < swap.Length; col++ )
 				{
 					string[] cells = new string[table.Length];
 					for( int row = 0; row < table.Length; row++ )
-						cells[row] = table[row].Split( '\t' )[col];
+						cells[row] = rowCells[row][col];
 					swap[col] = string.Join( "\t", cells );
 				}
 				table = swap;
