@@ -389,15 +389,15 @@ namespace StudyTimer
 			// 
 			this.labelRestSpan.Location = new System.Drawing.Point(162, 2);
 			this.labelRestSpan.Name = "labelRestSpan";
-			this.labelRestSpan.Size = new System.Drawing.Size(60, 20);
+			this.labelRestSpan.Size = new System.Drawing.Size(52, 20);
 			this.labelRestSpan.Text = "00:00:00";
 			this.labelRestSpan.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// dateTimePickerAlarm
 			// 
-			this.dateTimePickerAlarm.Location = new System.Drawing.Point(226, 2);
+			this.dateTimePickerAlarm.Location = new System.Drawing.Point(216, 2);
 			this.dateTimePickerAlarm.Name = "dateTimePickerAlarm";
-			this.dateTimePickerAlarm.Size = new System.Drawing.Size(70, 20);
+			this.dateTimePickerAlarm.Size = new System.Drawing.Size(56, 20);
 			this.dateTimePickerAlarm.CustomFormat = "HH:mm";
 			this.dateTimePickerAlarm.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 			this.dateTimePickerAlarm.ShowUpDown = true;
@@ -406,9 +406,9 @@ namespace StudyTimer
 			// 
 			// checkBoxAlarm
 			// 
-			this.checkBoxAlarm.Location = new System.Drawing.Point(300, 2);
+			this.checkBoxAlarm.Location = new System.Drawing.Point(274, 2);
 			this.checkBoxAlarm.Name = "checkBoxAlarm";
-			this.checkBoxAlarm.Size = new System.Drawing.Size(80, 20);
+			this.checkBoxAlarm.Size = new System.Drawing.Size(68, 20);
 			this.checkBoxAlarm.TabIndex = 7;
 			this.checkBoxAlarm.Text = "アラーム";
 			this.checkBoxAlarm.UseVisualStyleBackColor = true;

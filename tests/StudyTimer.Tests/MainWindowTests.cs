@@ -72,6 +72,16 @@ namespace StudyTimer.Tests
 		}
 
 		[Fact]
+		public void CountDownAndAlarmRowFitsTheDefaultWidth()
+		{
+			Opts.formSize = new Size(407, 130);
+			Form1 form = Open();
+			Panel panel = Find<Panel>(form, "panel1");
+			Assert.All(panel.Controls.Cast<Control>(), c => Assert.InRange(c.Right, 0, panel.ClientSize.Width));
+			form.Close();
+		}
+
+		[Fact]
 		public void MiniWindowShowsTheRunningTimer()
 		{
 			Opts.isDispCountDown = Opts.isDispEndTime = Opts.isDispTimeSec = false;
