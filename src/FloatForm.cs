@@ -446,5 +446,15 @@ namespace StudyTimer
 		{
 			ToggleDisp();
 		}
+
+		/// <summary>
+		/// 表示されてから常に手前に表示を設定し直す(Mono では表示する前の設定がウィンドウマネージャに伝わらない)
+		/// </summary>
+		protected override void OnVisibleChanged( EventArgs e )
+		{
+			base.OnVisibleChanged( e );
+			if( Visible && TopMost )
+				BeginInvoke((MethodInvoker)(()=>{ TopMost = false; TopMost = true; }));
+		}
 	}
 }
