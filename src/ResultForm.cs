@@ -324,11 +324,13 @@ namespace StudyTimer
 			{
 				string[] key = keys[i].Split( '\t' );
 				lines.Add( workStamp.Make1LineCSV( start, end, cellScale, key[0], key[1], cellFormat, rows, checkBoxSwap.Checked ) );
-				// カテゴリの最後の行の後に、カテゴリの合計
-				if( i == keys.Length - 1 || keys[i + 1].Split( '\t' )[0] != key[0] )
+				// カテゴリの最後の行の後に、カテゴリの合計(項目を選んだときは項目の行と同じなので出さない)
+				if( name == "" && ( i == keys.Length - 1 || keys[i + 1].Split( '\t' )[0] != key[0] ) )
 					lines.Add( workStamp.Make1LineCSV( start, end, cellScale, key[0], "", cellFormat, rows, checkBoxSwap.Checked ) );
 			}
-			lines.Add( workStamp.Make1LineCSV( start, end, cellScale, "", "", cellFormat, rows, checkBoxSwap.Checked ) );
+			// 総計、項目を選んだときはその項目の合計(カテゴリを選んだときはカテゴリの合計と同じなので出さない)
+			if( category == "" )
+				lines.Add( workStamp.Make1LineCSV( start, end, cellScale, "", name, cellFormat, rows, checkBoxSwap.Checked ) );
 
 			string[] table = (string[])lines.ToArray( typeof(string) );
 			if( checkBoxSwap.Checked )

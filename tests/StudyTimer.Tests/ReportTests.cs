@@ -66,11 +66,17 @@ namespace StudyTimer.Tests
 				}
 				Find<ComboBox>(form, "comboBoxUnit").SelectedIndex = 4;
 				Find<ComboBox>(form, "comboBoxCategory").SelectedItem = "英語";
-				Assert.Equal(new[] { "カテゴリ", "英語", "英語", "英語", "総計" }, Rows(form).Select(r => r[0]));
+				Assert.Equal(new[] { "カテゴリ", "英語", "英語", "英語" }, Rows(form).Select(r => r[0]));
+				Find<ComboBox>(form, "comboBoxCategory").SelectedIndex = 0;
+				Find<ComboBox>(form, "comboBoxName").SelectedItem = "単語";
+				Assert.Equal(new[] {
+					new[] { "英語", "単語", "01:00:00", "00:15:00", "00:45:00", "02:00:00", "00:40:00" },
+					new[] { "合計", "単語", "01:00:00", "00:15:00", "00:45:00", "02:00:00", "00:40:00" },
+				}, Rows(form).Skip(1));
 
 				Find<CheckBox>(form, "checkBoxSwap").Checked = true;
-				Assert.Equal(new[] { "カテゴリ", "英語", "英語", "英語", "総計" }, Rows(form)[0]);
-				Assert.Equal(new[] { "合計", "02:00:00", "00:30:00", "02:30:00", "04:30:00" }, Rows(form)[5]);
+				Assert.Equal(new[] { "カテゴリ", "英語", "合計" }, Rows(form)[0]);
+				Assert.Equal(new[] { "合計", "02:00:00", "02:00:00" }, Rows(form)[5]);
 				form.Close();
 				Assert.True(Opts.ResultSwapRowColumn);
 				Opts.ResultSwapRowColumn = false;
