@@ -64,10 +64,12 @@ namespace StudyTimer
 
       // Two stages: the alarm is armed only when seen within the minute before its time, then
       // fires within the minute after, so a timer started after the alarm time waits for the next
-      // day.
+      // day. Past its time a daily alarm counts to the next day's, so one at midnight can arm in the
+      // minute before it.
       if (fstCheckFlg == false)
       {
-        if (now < alarmTime && alarmTime - now < System.TimeSpan.FromMinutes(1))
+        DateTime next = (everydayFlg && now >= alarmTime) ? alarmTime.AddDays(1) : alarmTime;
+        if (now < next && next - now < System.TimeSpan.FromMinutes(1))
         {
           fstCheckFlg = true;
         }

@@ -112,11 +112,15 @@ namespace StudyTimer
 
       if (!form.IsDisposed)
       {
-        // The form belongs to the UI thread, so the close is marshalled there.
-        form.Invoke((MethodInvoker)delegate()
-        {
-          form.Close();
-        });
+        // The form belongs to the UI thread, so the close is marshalled there; a user closing it at
+        // the same moment disposes it first, which Invoke reports as an InvalidOperationException.
+        try{
+          form.Invoke((MethodInvoker)delegate()
+          {
+            form.Close();
+          });
+        }catch(InvalidOperationException){
+        }
       }
     }
 

@@ -73,11 +73,10 @@ namespace StudyTimer
 				BinaryFormatter f = new  BinaryFormatter();
 				// FileMode.Create truncates an existing file, so a failed serialise leaves a
 				// partial or empty file behind.
-				FileStream fs = new FileStream(fname, FileMode.Create);
-				f.Serialize(fs, obj);
-				// If Serialize throws, this Close is skipped and the stream stays open until
-				// collected.
-				fs.Close();
+				using(FileStream fs = new FileStream(fname, FileMode.Create))
+				{
+					f.Serialize(fs, obj);
+				}
 			}
 			catch
 			{

@@ -556,10 +556,11 @@ namespace StudyTimer
 				else
 				{
 					IFormatter formatter = new BinaryFormatter();
-					FileStream stream = new FileStream(fname, FileMode.Open);
-					d = (SerialClass[])formatter.Deserialize(stream);
-					//バイナリデータの逆シリアル化
-					stream.Close();
+					using( FileStream stream = new FileStream(fname, FileMode.Open) )
+					{
+						d = (SerialClass[])formatter.Deserialize(stream);
+						//バイナリデータの逆シリアル化
+					}
 				}
 
 				foreach( SerialClass f in d )
@@ -608,9 +609,10 @@ namespace StudyTimer
 				else
 				{
 					IFormatter formatter = new BinaryFormatter();
-					FileStream stream = new FileStream(fname, FileMode.Create);
-					formatter.Serialize(stream, d);  //シリアル化
-					stream.Close();
+					using( FileStream stream = new FileStream(fname, FileMode.Create) )
+					{
+						formatter.Serialize(stream, d);  //シリアル化
+					}
 				}
 			}
 			catch
@@ -621,9 +623,10 @@ namespace StudyTimer
 				{
 					IFormatter formatter = new BinaryFormatter();
 					string bak = Environment.GetFolderPath( Environment.SpecialFolder.Personal ) + @"\StudyTimer.ini.bak";
-					FileStream stream = new FileStream( bak, FileMode.Create );
-					formatter.Serialize(stream, d);  //シリアル化
-					stream.Close();
+					using( FileStream stream = new FileStream( bak, FileMode.Create ) )
+					{
+						formatter.Serialize(stream, d);  //シリアル化
+					}
 				}
 				catch{}
 			}
