@@ -262,7 +262,6 @@ namespace StudyTimer
 			BaseTimer timer = (BaseTimer)ht[timerName];
 			if( timer is StudyTimer )
 			{
-				StudyTimer studyTimer = (StudyTimer)timer;
 				timer.Stop();
 				timer.Reset();
 				timer.Start();
@@ -292,8 +291,7 @@ namespace StudyTimer
 			BaseTimer timer = (BaseTimer)ht[timerName];
 			if( timer is CountDownTimer )
 			{
-				CountDownTimer dTimer = ((CountDownTimer)timer);
-				return dTimer.GetRestSpan();
+				return ((CountDownTimer)timer).GetRestSpan();
 			}
 			return TimeSpan.Zero;
 		}
@@ -387,7 +385,7 @@ namespace StudyTimer
 			foreach( Entry f in ht )
 			{
 				BaseTimer timer = (BaseTimer)f.Value;
-				if( timer is StudyTimer && ((StudyTimer)timer).IsStart() )
+				if( timer is StudyTimer && timer.IsStart() )
 				{
 					timerName = timer.name;
 					if( isCountDown && ((StudyTimer)timer).countSpan1 > TimeSpan.Zero )
