@@ -433,16 +433,16 @@ namespace StudyTimer
 				strbld.Append("\t" + EscPad(total.ToString()));
 				// Integer division truncates the average to whole seconds. For example, 10 hours
 				// over 3 cells is 36000 s / 3 = 12000 s, shown as 03:20:00.
-				strbld.Append("\t" + EscPad(TimeSpan.FromSeconds(total.Ticks / rows / 10000000).ToString()));
+				strbld.Append("\t" + EscPad(TimeSpan.FromSeconds(total.Ticks / rows / TimeSpan.TicksPerSecond).ToString()));
 				break;
 			case CellFormat.Seconds:
 				strbld.Append("\t" + EscPad(total.TotalSeconds.ToString()));
-				strbld.Append("\t" + EscPad(TimeSpan.FromSeconds(total.Ticks / rows / 10000000).TotalSeconds.ToString()));
+				strbld.Append("\t" + EscPad(TimeSpan.FromSeconds(total.Ticks / rows / TimeSpan.TicksPerSecond).TotalSeconds.ToString()));
 				break;
 			case CellFormat.Days:
 				// Days are shown as a fraction: 86400 s, which is 864000000000 ticks, equals 1.
-				strbld.Append("\t" + EscPad((total.Ticks / 86400d / 10000000).ToString()));
-				strbld.Append("\t" + EscPad((total.Ticks / (86400d * rows) / 10000000).ToString()));
+				strbld.Append("\t" + EscPad((total.Ticks / 86400d / TimeSpan.TicksPerSecond).ToString()));
+				strbld.Append("\t" + EscPad((total.Ticks / (86400d * rows) / TimeSpan.TicksPerSecond).ToString()));
 				break;
 			}
 			return strbld.ToString();
