@@ -71,11 +71,7 @@ namespace StudyTimer
 		public static int daytimeWidth = 67;							// 　日計欄の幅
 		public static int MainOpacity = 100;							// ﾒｲﾝﾌｫｰﾑの透過度
 		public static bool TotalTimeIsExec = false;						// 総計の進行状況
-		/// <summary>
-		/// The trailing comment reads as the opposite of the field; the value decides whether xml
-		/// or ini data is loaded.
-		/// </summary>
-		public static bool useXml = false;								// ﾃﾞｰﾀ読み込みを、xmlにしない（falseの場合、iniをみる）
+		public static bool useXml = false;								// ﾃﾞｰﾀ読み込みを、xmlにするかどうか（falseの場合、iniをみる）
 		public static Font floatFont = new Font("MS UI Gothic",12.0F,FontStyle.Bold);	// 小窓にデフォルトで描くフォント
 		public static Color floatColor = Color.Black;					// 小窓にデフォルトで描く色
 		public static bool isDispCountDown = false;						// カウントダウンをデフォルトで小窓に表示するかどうか
